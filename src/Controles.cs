@@ -1,0 +1,43 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+/// <summary>
+/// Flat button of the installer window: the main one filled in blue, the secondary one outlined on
+/// the dark background.
+/// </summary>
+internal class Botao : Button {
+  public Botao(string texto, bool principal) {
+    Text = texto;
+    FlatStyle = FlatStyle.Flat;
+    Cursor = Cursors.Hand;
+    BackColor = principal ? Color.FromArgb(42, 120, 255) : Color.FromArgb(6, 8, 13);
+    ForeColor = Color.FromArgb(233, 238, 248);
+    FlatAppearance.BorderColor = principal ? Color.FromArgb(42, 120, 255) : Color.FromArgb(142, 153, 173);
+  }
+
+  public string Texto {
+    get { return Text; }
+    set { Text = value; }
+  }
+}
+
+/// <summary>
+/// Progress bar whose Valor, from 0 to 1, is the filled share, drawn in blue on the card colour.
+/// </summary>
+internal class BarraProgresso : Control {
+  double valor;
+
+  public BarraProgresso() {
+    DoubleBuffered = true;
+  }
+
+  public double Valor {
+    get { return valor; }
+    set { valor = value; Invalidate(); }
+  }
+
+  protected override void OnPaint(PaintEventArgs e) {
+    using (SolidBrush fundo = new SolidBrush(Color.FromArgb(13, 18, 28))) e.Graphics.FillRectangle(fundo, ClientRectangle);
+    using (SolidBrush cheio = new SolidBrush(Color.FromArgb(42, 120, 255))) e.Graphics.FillRectangle(cheio, 0, 0, (int)(Width * valor), Height);
+  }
+}

@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -91,6 +92,8 @@ static class Ajuda {
   /// tests share: Mono's WinForms posts the awaits of every window to the first UI thread.
   /// </summary>
   public static Janela Abrir(bool desinstalar, out ManualResetEvent fechada) {
+    // A window that a failed test left open is closed, so that it holds up no other test.
+    foreach (Form f in Application.OpenForms.OfType<Form>().ToList()) f.Invoke(new Action(f.Close));
     Janela j = null;
     ManualResetEvent aberta = new ManualResetEvent(false), fim = new ManualResetEvent(false);
     Fila.Add(() => { j = new Janela(desinstalar); j.Shown += delegate { aberta.Set(); }; Application.Run(j); fim.Set(); });

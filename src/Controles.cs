@@ -9,7 +9,6 @@ internal class Botao : Button {
   public Botao(string texto, bool principal) {
     Text = texto;
     FlatStyle = FlatStyle.Flat;
-    Cursor = Cursors.Hand;
     BackColor = principal ? Color.FromArgb(42, 120, 255) : Color.FromArgb(6, 8, 13);
     ForeColor = Color.FromArgb(233, 238, 248);
     FlatAppearance.BorderColor = principal ? Color.FromArgb(42, 120, 255) : Color.FromArgb(142, 153, 173);
@@ -26,10 +25,6 @@ internal class Botao : Button {
 /// </summary>
 internal class BarraProgresso : Control {
   double valor;
-
-  public BarraProgresso() {
-    DoubleBuffered = true;
-  }
 
   public double Valor {
     get { return valor; }

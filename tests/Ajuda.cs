@@ -20,10 +20,10 @@ using Xunit;
 /// </summary>
 static class Ajuda {
   public const string Chave = "Software\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\VexScreen";
-  public static readonly string Pasta = Path.Combine(Path.GetTempPath(), "vexscreen-testes-" + Guid.NewGuid().ToString("N"));
+  static readonly string Pasta = Path.Combine(Path.GetTempPath(), "vexscreen-testes-" + Guid.NewGuid().ToString("N"));
   static readonly Dictionary<string, byte[]> Servidos = new Dictionary<string, byte[]>();
   public static readonly List<string> Pedidos = new List<string>();
-  public static readonly string Endereco;
+  static readonly string Endereco;
   static readonly BlockingCollection<Action> Fila = new BlockingCollection<Action>();
 
   static Ajuda() {

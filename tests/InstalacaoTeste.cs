@@ -5,7 +5,8 @@ using Microsoft.Win32;
 using Xunit;
 
 public class InstalacaoTeste {
-  static readonly string Versoes = Path.Combine(Programa.Destino, "componentes.json");
+  // Read only after Ajuda.Limpar has moved the install folder, never at the class's start.
+  static string Versoes { get { return Path.Combine(Programa.Destino, "componentes.json"); } }
 
   [Fact]
   public void InstalaTudoEDepoisAbreOVexScreen() {

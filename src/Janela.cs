@@ -389,12 +389,12 @@ internal class Janela : Form {
       Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Programs), "Vex Screen.lnk") };
     foreach (string a in atalhos) try { File.Delete(a); } catch { }
     try { Registry.CurrentUser.DeleteSubKeyTree("Software\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\VexScreen", false); } catch { }
-    try {
+    FormClosed += (o, e) => { try {
       // The install folder cannot be removed while this executable, which lives inside it, is
-      // still running. A hidden cmd waits 2 seconds so the window can close first, then deletes
-      // the folder.
+      // still running. Once the window closes, a hidden cmd waits 2 seconds so this process can
+      // exit first, then deletes the folder.
       Process.Start(new ProcessStartInfo("cmd.exe", "/c timeout /t 2 /nobreak >nul & rmdir /s /q \"" + Programa.Destino + "\"") { CreateNoWindow = true, WindowStyle = ProcessWindowStyle.Hidden, UseShellExecute = false });
-    } catch { }
+    } catch { } };
     Estado("O Vex Screen foi removido.");
     estado.ForeColor = Color.FromArgb(126, 226, 180);
     botaoSecundario.Texto = "Fechar";

@@ -25,8 +25,11 @@ public class DesinstalacaoTeste {
     Assert.True(aberto.WaitForExit(5000));
     Assert.Null(Registry.CurrentUser.OpenSubKey(Ajuda.Chave));
     Assert.False(File.Exists(lnk));
-    Assert.True(SpinWait.SpinUntil(() => !Directory.Exists(Programa.Destino), 10000));
+    // The folder holds the running uninstaller, so it stays until the window is closed.
+    Thread.Sleep(3000);
+    Assert.True(Directory.Exists(Programa.Destino));
     Ajuda.Clicar(j, "botaoSecundario");
     Assert.True(fechada.WaitOne(10000));
+    Assert.True(SpinWait.SpinUntil(() => !Directory.Exists(Programa.Destino), 10000));
   }
 }

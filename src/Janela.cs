@@ -21,7 +21,7 @@ internal class Janela : Form {
   static readonly Color Fundo = Color.FromArgb(6, 8, 13);
   static readonly Color Cartao = Color.FromArgb(13, 18, 28);
   static readonly Color Azul = Color.FromArgb(42, 120, 255);
-  static readonly Color Azul2 = Color.FromArgb(79, 168, 255);
+  static readonly Color AzulClaro = Color.FromArgb(79, 168, 255);
   static readonly Color Texto = Color.FromArgb(233, 238, 248);
   static readonly Color Apagado = Color.FromArgb(142, 153, 173);
 
@@ -132,7 +132,7 @@ internal class Janela : Form {
     // Both parts are measured with the typographic format so the two-colour title is centred as a
     // single string.
     float x = (titulo.Width - s1.Width - s2.Width) / 2f;
-    using (SolidBrush b1 = new SolidBrush(Azul2)) g.DrawString("Vex", f, b1, x, 4, fmt);
+    using (SolidBrush b1 = new SolidBrush(AzulClaro)) g.DrawString("Vex", f, b1, x, 4, fmt);
     using (SolidBrush b2 = new SolidBrush(Texto)) g.DrawString(" Screen", f, b2, x + s1.Width, 4, fmt);
   }
 
@@ -229,9 +229,9 @@ internal class Janela : Form {
           if (c.Extrair != null) {
             using (ZipArchive z = ZipFile.OpenRead(arq))
               foreach (KeyValuePair<string,string> par in c.Extrair) {
-                ZipArchiveEntry e1 = z.GetEntry(par.Key);
-                if (e1 == null) throw new Exception("Não achei " + par.Key + " no arquivo do " + c.Nome + ".");
-                e1.ExtractToFile(Path.Combine(Programa.Destino, par.Value), true);
+                ZipArchiveEntry entrada = z.GetEntry(par.Key);
+                if (entrada == null) throw new Exception("Não achei " + par.Key + " no arquivo do " + c.Nome + ".");
+                entrada.ExtractToFile(Path.Combine(Programa.Destino, par.Value), true);
               }
           } else File.Copy(arq, Path.Combine(Programa.Destino, c.Copiar), true);
           File.Delete(arq);

@@ -361,7 +361,7 @@ internal class Janela : Form {
     // The entry is written under HKCU, so it registers the app for the current user only.
     using (RegistryKey k = Registry.CurrentUser.CreateSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\VexScreen")) {
       k.SetValue("DisplayName", "Vex Screen");
-      k.SetValue("DisplayVersion", "1.0.0");
+      k.SetValue("DisplayVersion", Programa.Versao);
       k.SetValue("Publisher", "Editora Exemplo");
       k.SetValue("DisplayIcon", Path.Combine(Programa.Destino, "vexscreen.ico"));
       k.SetValue("InstallLocation", Programa.Destino);

@@ -206,7 +206,7 @@ internal class Janela : Form {
         string arq = Path.Combine(tmp, c.Arquivo);
         int baseMB = feitoMB;
         using (WebClient web = new WebClient()) {
-          DownloadProgressChangedEventHandler onProg = delegate(object o, DownloadProgressChangedEventArgs e) {
+          web.DownloadProgressChanged += delegate(object o, DownloadProgressChangedEventArgs e) {
             // A server that sends no length reports TotalBytesToReceive as zero or less. In that
             // case the partial fraction stays 0 instead of dividing by zero.
             double parcial = e.TotalBytesToReceive > 0 ? (double)e.BytesReceived / e.TotalBytesToReceive : 0;
@@ -216,7 +216,6 @@ internal class Janela : Form {
             Progresso(0.04 + 0.92 * (baseMB + parcial * c.MB) / totalMB);
             Estado(String.Format("Baixando {0}…  {1:0} de ~{2} MB", c.Nome, e.BytesReceived / 1048576.0, c.MB));
           };
-          web.DownloadProgressChanged += onProg;
           await web.DownloadFileTaskAsync(new Uri(c.Url), arq);
         }
         Estado("Conferindo " + c.Nome + "…");

@@ -9,9 +9,9 @@ internal class Botao : Button {
   public Botao(string texto, bool principal) {
     Text = texto;
     FlatStyle = FlatStyle.Flat;
-    BackColor = principal ? Color.FromArgb(42, 120, 255) : Color.FromArgb(6, 8, 13);
-    ForeColor = Color.FromArgb(233, 238, 248);
-    FlatAppearance.BorderColor = principal ? Color.FromArgb(42, 120, 255) : Color.FromArgb(142, 153, 173);
+    BackColor = principal ? Janela.Azul : Janela.Fundo;
+    ForeColor = Janela.Texto;
+    FlatAppearance.BorderColor = principal ? Janela.Azul : Janela.Apagado;
   }
 
   public string Texto {
@@ -32,7 +32,7 @@ internal class BarraProgresso : Control {
   }
 
   protected override void OnPaint(PaintEventArgs e) {
-    using (SolidBrush fundo = new SolidBrush(Color.FromArgb(13, 18, 28))) e.Graphics.FillRectangle(fundo, ClientRectangle);
-    using (SolidBrush cheio = new SolidBrush(Color.FromArgb(42, 120, 255))) e.Graphics.FillRectangle(cheio, 0, 0, (int)(Width * valor), Height);
+    using (SolidBrush fundo = new SolidBrush(Janela.Cartao)) e.Graphics.FillRectangle(fundo, ClientRectangle);
+    using (SolidBrush cheio = new SolidBrush(Janela.Azul)) e.Graphics.FillRectangle(cheio, 0, 0, (int)(Width * valor), Height);
   }
 }

@@ -18,12 +18,12 @@ internal class Janela : Form {
   [System.Runtime.InteropServices.DllImport("dwmapi.dll", PreserveSig = true)]
   static extern int DwmSetWindowAttribute(IntPtr hwnd, int attr, ref int value, int size);
 
-  static readonly Color Fundo = Color.FromArgb(6, 8, 13);
-  static readonly Color Cartao = Color.FromArgb(13, 18, 28);
-  static readonly Color Azul = Color.FromArgb(42, 120, 255);
+  internal static readonly Color Fundo = Color.FromArgb(6, 8, 13);
+  internal static readonly Color Cartao = Color.FromArgb(13, 18, 28);
+  internal static readonly Color Azul = Color.FromArgb(42, 120, 255);
   static readonly Color AzulClaro = Color.FromArgb(79, 168, 255);
-  static readonly Color Texto = Color.FromArgb(233, 238, 248);
-  static readonly Color Apagado = Color.FromArgb(142, 153, 173);
+  internal static readonly Color Texto = Color.FromArgb(233, 238, 248);
+  internal static readonly Color Apagado = Color.FromArgb(142, 153, 173);
 
   readonly bool modoDesinstalar;
   Image logo;
@@ -110,8 +110,8 @@ internal class Janela : Form {
     using (GraphicsPath path = new GraphicsPath()) {
       path.AddEllipse(130, -60, 300, 240);
       using (PathGradientBrush pgb = new PathGradientBrush(path)) {
-        pgb.CenterColor = Color.FromArgb(70, 42, 120, 255);
-        pgb.SurroundColors = new Color[] { Color.FromArgb(0, 6, 8, 13) };
+        pgb.CenterColor = Color.FromArgb(70, Azul);
+        pgb.SurroundColors = new Color[] { Color.FromArgb(0, Fundo) };
         g.FillPath(pgb, path);
       }
     }
